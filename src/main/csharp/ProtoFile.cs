@@ -1,0 +1,9 @@
+namespace ProtoCSStruct
+{
+    public class ProtoFileLine
+    {
+        public int LineNum;
+        public LineType LineType;
+        public string[] Fields;
+    }
+}
