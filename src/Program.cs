@@ -696,4 +696,29 @@ namespace ProtoCSStruct
             }
         }
     }
+
+    public class Program
+    {
+        public static int Main(string[] args)
+        {
+            try
+            {
+                InputParams inputParams = new InputParams();
+                inputParams.Parse(args);
+                foreach (var file in inputParams.ProtoFiles)
+                {
+                    string outPath = inputParams.CSharpOutDir + "/" + Path.GetFileNameWithoutExtension(file);
+                    new ProtoFileParser().Parse(file, inputParams.NameSpace, inputParams.CSharpOutDir, outPath + ".cs",
+                        outPath + "Enum.cs", outPath + "Class.cs", inputParams.GenClassConfig);
+                }
+                new CSharpStructWriter().WriteCSStructFile();
+            }
+            catch (ProtoParseException e)
+            {
+                Console.WriteLine(e.Message);
+                return 1;
+            }
+            return 0;
+        }
+    }
 }

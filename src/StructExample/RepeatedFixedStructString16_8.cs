@@ -22,6 +22,28 @@ namespace ProtoCSStruct
             return MaxCount;
         }
 
+        public ref FixedStructString16 Get(int index)
+        {
+            if (index < 0 || index >= Count)
+            {
+                string message = string.Format("class RepeatedFixedStructString16_8 index{0} count{1}", index, Count);
+                throw new ArgumentOutOfRangeException(message);
+            }
+            fixed (byte* buf = Buffer)
+            {
+                var arr = (FixedStructString16*)buf;
+                return ref arr[index];
+            }
+        }
+
+        public ref FixedStructString16 this[int index]
+        {
+            get
+            {
+                return ref Get(index);
+            }
+        }
+
         public void Add(ref FixedStructString16 item)
         {
             if (Count >= MaxCount)

@@ -23,6 +23,28 @@ namespace ProtoCSStruct
             return MaxCount;
         }
 
+        public ref DBIDValue Get(int index)
+        {
+            if (index < 0 || index >= Count)
+            {
+                string message = string.Format("class RepeatedDBIDValue_4 index{0} count{1}", index, Count);
+                throw new ArgumentOutOfRangeException(message);
+            }
+            fixed (byte* buf = Buffer)
+            {
+                var arr = (DBIDValue*)buf;
+                return ref arr[index];
+            }
+        }
+
+        public ref DBIDValue this[int index]
+        {
+            get
+            {
+                return ref Get(index);
+            }
+        }
+
         public void Add(ref DBIDValue item)
         {
             if (Count >= MaxCount)
@@ -205,6 +227,28 @@ namespace ProtoCSStruct
         public int GetMaxCount()
         {
             return MaxCount;
+        }
+
+        public ref byte Get(int index)
+        {
+            if (index < 0 || index >= Count)
+            {
+                string message = string.Format("class RepeatedByte_16 index{0} count{1}", index, Count);
+                throw new ArgumentOutOfRangeException(message);
+            }
+            fixed (byte* buf = Buffer)
+            {
+                var arr = (byte*)buf;
+                return ref arr[index];
+            }
+        }
+
+        public ref byte this[int index]
+        {
+            get
+            {
+                return ref Get(index);
+            }
         }
 
         public unsafe bool Contains(byte item)
@@ -405,6 +449,28 @@ namespace ProtoCSStruct
         public int GetMaxCount()
         {
             return MaxCount;
+        }
+
+        public ref int Get(int index)
+        {
+            if (index < 0 || index >= Count)
+            {
+                string message = string.Format("class RepeatedInt_8 index{0} count{1}", index, Count);
+                throw new ArgumentOutOfRangeException(message);
+            }
+            fixed (byte* buf = Buffer)
+            {
+                var arr = (int*)buf;
+                return ref arr[index];
+            }
+        }
+
+        public ref int this[int index]
+        {
+            get
+            {
+                return ref Get(index);
+            }
         }
 
         public unsafe bool Contains(int item)
@@ -611,6 +677,28 @@ namespace ProtoCSStruct
             return MaxCount;
         }
 
+        public ref DBStatisticsData Get(int index)
+        {
+            if (index < 0 || index >= Count)
+            {
+                string message = string.Format("class RepeatedDBStatisticsData_100 index{0} count{1}", index, Count);
+                throw new ArgumentOutOfRangeException(message);
+            }
+            fixed (byte* buf = Buffer)
+            {
+                var arr = (DBStatisticsData*)buf;
+                return ref arr[index];
+            }
+        }
+
+        public ref DBStatisticsData this[int index]
+        {
+            get
+            {
+                return ref Get(index);
+            }
+        }
+
         public void Add(ref DBStatisticsData item)
         {
             if (Count >= MaxCount)
@@ -793,6 +881,28 @@ namespace ProtoCSStruct
         public int GetMaxCount()
         {
             return MaxCount;
+        }
+
+        public ref int Get(int index)
+        {
+            if (index < 0 || index >= Count)
+            {
+                string message = string.Format("class RepeatedInt_1024 index{0} count{1}", index, Count);
+                throw new ArgumentOutOfRangeException(message);
+            }
+            fixed (byte* buf = Buffer)
+            {
+                var arr = (int*)buf;
+                return ref arr[index];
+            }
+        }
+
+        public ref int this[int index]
+        {
+            get
+            {
+                return ref Get(index);
+            }
         }
 
         public unsafe bool Contains(int item)

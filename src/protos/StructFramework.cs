@@ -20,4 +20,36 @@ namespace ProtoCSStruct
 
         IStructMessageParser Clone();
     }
+
+    public interface IStructMessage<T> : IStructMessage
+    {
+        void CopyFrom( ref T other );
+        int StructSizeof( );
+    }
+
+    public class StructMessageParser<T> : IStructMessageParser where T : struct, IStructMessage<T>
+    {
+        T message;
+
+        public void ParseFrom( byte[] data )
+        {
+            message.Clear( );
+            message.ReadFrom( new CodedInputStream( data ) );
+        }
+
+        public string GetMessageString( )
+        {
+            return message.ToString( );
+        }
+
+        public string GetMessageName( )
+        {
+            return message.GetName( );
+        }
+
+        public IStructMessageParser Clone( )
+        {
+            return new StructMessageParser<T>( );
+        }
+    }
 }

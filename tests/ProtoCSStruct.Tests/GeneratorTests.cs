@@ -1,0 +1,88 @@
+using System;
+using System.IO;
+using Xunit;
+
+namespace ProtoCSStruct.Tests
+{
+    // Main runs one at a time: ProtoDescriptorAll and the console are process-wide.
+    public class GeneratorTests : IDisposable
+    {
+        readonly string dir = Directory.CreateTempSubdirectory("protocsstruct").FullName;
+
+        public void Dispose()
+        {
+            Directory.Delete(dir, true);
+        }
+
+        static (int, string) Run(params string[] args)
+        {
+            Singleton<ProtoDescriptorAll>.Instance.AllProtoDescriptor.Clear();
+            InputParams.ClassNeedAttribute = false;
+            TextWriter console = Console.Out;
+            StringWriter output = new StringWriter();
+            Console.SetOut(output);
+            try
+            {
+                return (Program.Main(args), output.ToString());
+            }
+            finally
+            {
+                Console.SetOut(console);
+            }
+        }
+
+        string WriteFile(string name, string text)
+        {
+            string path = Path.Combine(dir, name);
+            File.WriteAllText(path, text);
+            return path;
+        }
+
+        [Fact]
+        public void Generate_WritesStructsEnumsAndFixedRepeatedStructs()
+        {
+            var (code, _) = Run("DBStatisticsData.proto", "--csharp_out=" + dir, "--namespace=Game.Structs");
+
+            Assert.Equal(0, code);
+            string messages = File.ReadAllText(Path.Combine(dir, "DBStatisticsData.cs"));
+            Assert.Contains("namespace Game.Structs", messages);
+            Assert.Contains("public struct DBStatisticsData : IStructMessage<DBStatisticsData>", messages);
+            Assert.Contains("public const int SizeOf = 4672;", messages);
+            Assert.Contains("public RepeatedFixedStructString16_8 MessageList;", messages);
+            Assert.Contains("AccountRes = 12,", File.ReadAllText(Path.Combine(dir, "DBStatisticsDataEnum.cs")));
+            string fixedRepeated = File.ReadAllText(Path.Combine(dir, "FixedRepeatedStruct.cs"));
+            Assert.Contains("unsafe public struct FixedStructString16", fixedRepeated);
+            Assert.Contains("const int BuffSize = 320;", fixedRepeated);
+            Assert.False(File.Exists(Path.Combine(dir, "DBStatisticsDataClass.cs")));
+        }
+
+        [Theory]
+        [InlineData("message A {\n  string name = 1;\n}", "stringlength need by string type at line 3")]
+        [InlineData("message A {\n  string name = 1 [stringlength = 12];\n}", "stringlength need times with 8 at line 3")]
+        [InlineData("message A {\n  string name = 1 [stringlength = 32776];\n}", "stringlength need in range 8 ~ 32768 at line 3")]
+        [InlineData("message A {\n  repeated int32 ids = 1;\n}", "repeatedcount need by repeated field type at line 3")]
+        [InlineData("message A {\n  repeated int32 ids = 1 [repeatedcount = 3];\n}", "repeatedcount need times with 2 at line 3")]
+        [InlineData("message A {\n  Unknown u = 1;\n}", "unknow type Unknown")]
+        [InlineData("message A {\n  int32 a = 1;\nmessage B {\n}", "start message B at line 4, but last message not end")]
+        [InlineData("enum E {\n  E_A = 0;\nmessage B {\n}", "start message B at line 4, but last enum not end")]
+        public void BadSchema_IsReportedWithExitCode1(string body, string message)
+        {
+            var (code, output) = Run(WriteFile("Bad.proto", "syntax = \"proto3\";\n" + body), "--csharp_out=" + dir);
+
+            Assert.Equal(1, code);
+            Assert.Contains(message, output);
+        }
+
+        [Fact]
+        public void BadInputs_AreReportedWithExitCode1()
+        {
+            string proto = WriteFile("Old.proto", "syntax = \"proto2\";\n");
+
+            var (code, output) = Run(proto);
+            Assert.Equal(1, code);
+            Assert.Contains("protocsstruct onlysupport proto3 syntax, at line 1", output);
+            Assert.Equal((1, "outdir none not exist!\n"), Run(proto, "--csharp_out=none"));
+            Assert.Equal((1, "proto file missing.proto not exist!\n"), Run("missing.proto"));
+        }
+    }
+}
