@@ -705,6 +705,10 @@ namespace ProtoCSStruct
             {
                 InputParams inputParams = new InputParams();
                 inputParams.Parse(args);
+                if (inputParams.TestOnly)
+                {
+                    return WireCompatibilityCheck.Run();
+                }
                 foreach (var file in inputParams.ProtoFiles)
                 {
                     string outPath = inputParams.CSharpOutDir + "/" + Path.GetFileNameWithoutExtension(file);

@@ -84,5 +84,14 @@ namespace ProtoCSStruct.Tests
             Assert.Equal((1, "outdir none not exist!\n"), Run(proto, "--csharp_out=none"));
             Assert.Equal((1, "proto file missing.proto not exist!\n"), Run("missing.proto"));
         }
+
+        [Fact]
+        public void SelfCheck_StructAndClassAgree()
+        {
+            var (code, output) = Run("test");
+
+            Assert.Equal(0, code);
+            Assert.Contains("struct and class agree", output);
+        }
     }
 }
