@@ -399,7 +399,7 @@ namespace ProtoCSStruct
                 }
                 if (field.FieldType == FieldType.Enum)
                 {
-                    read = "var value = input.ReadEnum();";
+                    read = "var value = ($TypeName$)input.ReadEnum();";
                 }
                 if (field.FieldType == FieldType.Int32)
                 {

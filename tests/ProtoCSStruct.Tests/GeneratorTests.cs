@@ -86,6 +86,32 @@ namespace ProtoCSStruct.Tests
         }
 
         [Fact]
+        public void GenClassCfg_WritesClassDescriptionsAndReadsBattleMessages()
+        {
+            string proto = WriteFile("Game.proto", "syntax = \"proto3\";\n" +
+                "message DBIDValue {\n  int32 id = 1;\n  int64 value = 2;\n}\n" +
+                "message DBStatWeekly {\n  int64 lastWeeklyTime = 1;\n  DBIDValue prop1 = 2;\n  repeated int32 days = 3 [repeatedcount = 8];\n}\n" +
+                "message Unused {\n  int32 a = 1;\n}\n" +
+                "//**battle begin**//\n" +
+                "message BattleInfo {\n  int32 battle_id = 1;\n}\n");
+            string cfg = WriteFile("classes.cfg", "// messages that need a class\nDBStatWeekly\n");
+
+            Assert.Equal(0, Run(proto, "--csharp_out=" + dir, "--genclasscfg=" + cfg, "-cna").Item1);
+            string classes = File.ReadAllText(Path.Combine(dir, "GameClass.cs"));
+            Assert.Contains("public class DBStatWeekly", classes);
+            Assert.Contains("public class DBIDValue", classes);
+            Assert.DoesNotContain("Unused", classes);
+            Assert.Contains("[BinarySerialize.BinSerializeMember(3)]\n    public List<int> Days = new List<int>();", classes);
+            Assert.Contains("public DBIDValue Prop1 = new DBIDValue();", classes);
+            Assert.Contains("public int battle_id;", File.ReadAllText(Path.Combine(dir, "Game.cs")));
+
+            string plain = Directory.CreateDirectory(Path.Combine(dir, "plain")).FullName;
+            Assert.Equal(0, Run(proto, "--csharp_out=" + plain).Item1);
+            Assert.DoesNotContain("BattleInfo", File.ReadAllText(Path.Combine(plain, "Game.cs")));
+            Assert.False(File.Exists(Path.Combine(plain, "GameClass.cs")));
+        }
+
+        [Fact]
         public void SelfCheck_StructAndClassAgree()
         {
             var (code, output) = Run("test");
