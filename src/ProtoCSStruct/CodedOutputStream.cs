@@ -20,12 +20,12 @@ namespace ProtoCSStruct
 
         public void WriteTag(uint tag)
         {
-            WriteRawVarint32(tag);
+            WriteRawVarint64(tag);
         }
 
         public void WriteLength(int length)
         {
-            WriteRawVarint32((uint)length);
+            WriteRawVarint64((uint)length);
         }
 
         public void WriteRawByte(byte value)
@@ -36,19 +36,12 @@ namespace ProtoCSStruct
         public void WriteInt32(int value)
         {
             // a negative value is sign extended to 64 bits: 10 bytes
-            if (value >= 0)
-            {
-                WriteRawVarint32((uint)value);
-            }
-            else
-            {
-                WriteRawVarint64((ulong)value);
-            }
+            WriteRawVarint64((ulong)value);
         }
 
         public void WriteUInt32(uint value)
         {
-            WriteRawVarint32(value);
+            WriteRawVarint64(value);
         }
 
         public void WriteInt64(long value)
@@ -82,16 +75,6 @@ namespace ProtoCSStruct
             {
                 position += Utf8Encoding.GetBytes(p, count, pb + position, buffer.Length - position);
             }
-        }
-
-        private void WriteRawVarint32(uint value)
-        {
-            while (value > 127)
-            {
-                buffer[position++] = (byte)((value & 0x7F) | 0x80);
-                value >>= 7;
-            }
-            buffer[position++] = (byte)value;
         }
 
         private void WriteRawVarint64(ulong value)
