@@ -90,7 +90,7 @@ namespace ProtoCSStruct.Tests
         {
             string proto = WriteFile("Game.proto", "syntax = \"proto3\";\n" +
                 "message DBIDValue {\n  int32 id = 1;\n  int64 value = 2;\n}\n" +
-                "message DBStatWeekly {\n  int64 lastWeeklyTime = 1;\n  DBIDValue prop1 = 2;\n  repeated int32 days = 3 [repeatedcount = 8];\n}\n" +
+                "message DBStatWeekly {\n  int64 lastWeeklyTime = 1;\n  DBIDValue prop1 = 2;\n  repeated int32 days = 3 [repeatedcount = 8];\n  bytes icon = 9 [repeatedcount = 8];\n}\n" +
                 "message Unused {\n  int32 a = 1;\n}\n" +
                 "//**battle begin**//\n" +
                 "message BattleInfo {\n  int32 battle_id = 1;\n}\n");
@@ -102,6 +102,7 @@ namespace ProtoCSStruct.Tests
             Assert.Contains("public class DBIDValue", classes);
             Assert.DoesNotContain("Unused", classes);
             Assert.Contains("[BinarySerialize.BinSerializeMember(3)]\n    public List<int> Days = new List<int>();", classes);
+            Assert.Contains("[BinarySerialize.BinSerializeMember(9)]\n    public List<byte> Icon = new List<byte>();", classes);
             Assert.Contains("public DBIDValue Prop1 = new DBIDValue();", classes);
             Assert.Contains("public int battle_id;", File.ReadAllText(Path.Combine(dir, "Game.cs")));
 

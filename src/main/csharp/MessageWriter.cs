@@ -722,7 +722,7 @@ namespace ProtoCSStruct
                     fw.Write($"[BinarySerialize.BinSerializeMember({field.Number})]");
                 }
 
-                if (field.IsRepeated == true)
+                if (field.IsRepeated == true || field.FieldType == FieldType.Bytes)
                 {
                     string line = string.Format("public List<{0}> {1} = new List<{0}>();", filedTypeName, field.Name);
                     fw.Write(line);
