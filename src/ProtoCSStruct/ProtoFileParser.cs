@@ -392,6 +392,12 @@ namespace ProtoCSStruct
                 fileLine.LineNum = lineNum;
                 fileLine.LineType = LineType.Begin;
                 lines.Add(fileLine);
+
+                //message A { int32 a = 1; }
+                foreach(string part in line.Substring(index + 1).Split(';'))
+                {
+                    lines.AddRange(GetComplexLineInfo(lineNum , part));
+                }
                 
                 return lines;
             }

@@ -91,7 +91,7 @@ namespace ProtoCSStruct.Tests
             string proto = WriteFile("Game.proto", "syntax = \"proto3\";\n" +
                 "message DBIDValue {\n  int32 id = 1;\n  int64 value = 2;\n}\n" +
                 "message DBStatWeekly {\n  int64 lastWeeklyTime = 1;\n  DBIDValue prop1 = 2;\n  repeated int32 days = 3 [repeatedcount = 8];\n  bytes icon = 9 [repeatedcount = 8];\n}\n" +
-                "message Unused {\n  int32 a = 1;\n}\n" +
+                "message Unused { int32 a = 1; }\n" +
                 "//**battle begin**//\n" +
                 "message BattleInfo {\n  int32 battle_id = 1;\n}\n");
             string cfg = WriteFile("classes.cfg", "// messages that need a class\nDBStatWeekly\n");
@@ -104,7 +104,9 @@ namespace ProtoCSStruct.Tests
             Assert.Contains("[BinarySerialize.BinSerializeMember(3)]\n    public List<int> Days = new List<int>();", classes);
             Assert.Contains("[BinarySerialize.BinSerializeMember(9)]\n    public List<byte> Icon = new List<byte>();", classes);
             Assert.Contains("public DBIDValue Prop1 = new DBIDValue();", classes);
-            Assert.Contains("public int battle_id;", File.ReadAllText(Path.Combine(dir, "Game.cs")));
+            string structs = File.ReadAllText(Path.Combine(dir, "Game.cs"));
+            Assert.Contains("public int battle_id;", structs);
+            Assert.Contains("public int A;", structs);
 
             string plain = Directory.CreateDirectory(Path.Combine(dir, "plain")).FullName;
             Assert.Equal(0, Run(proto, "--csharp_out=" + plain).Item1);
