@@ -77,6 +77,10 @@ namespace ProtoCSStruct
 		        else if(f.FieldType == FieldType.Message)
 		        {
                     fileByteCount = f.Message.GetMessageSize();
+                    if(sizeTem % AlignByte != 0)
+                    {
+                        sizeTem += AlignByte - (sizeTem % AlignByte);
+                    }
                 }
 
                 fileByteCount *= filedCount;

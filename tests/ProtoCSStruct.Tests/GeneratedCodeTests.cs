@@ -1,3 +1,4 @@
+using System.Runtime.CompilerServices;
 using ProtoCSStruct.Generated;
 using Xunit;
 
@@ -48,6 +49,9 @@ namespace ProtoCSStruct.Tests
             Assert.Equal(Color.Green, back.Colors[0]);
             Assert.False(back.Flags[1]);
             Assert.Equal(8, back.Laters[0].Id);
+
+            // a message field after a bool starts on an 8-byte boundary
+            Assert.Equal(Flagged.SizeOf, Unsafe.SizeOf<Flagged>());
         }
     }
 }
