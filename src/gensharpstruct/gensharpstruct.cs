@@ -1297,7 +1297,7 @@ namespace ProtoCSStruct
             builder.WriteLine("{");
             builder.Indent();
             builder.WriteLine("LastWeeklyTime : "+LastWeeklyTime.ToString() + ",");
-            builder.WriteLine("Prop1 : "+Prop1.ToString());
+            builder.WriteLine("Prop1 : "+Prop1.ToString() + " }");
             builder.Outdent();
             return builder.ToString();
         }
@@ -1492,7 +1492,7 @@ namespace ProtoCSStruct
             builder.WriteLine("{");
             builder.Indent();
             builder.WriteLine("Value : "+Value.ToString() + ",");
-            builder.WriteLine("Data3 : "+Data3.ToString());
+            builder.WriteLine("Data3 : "+Data3.ToString() + " }");
             builder.Outdent();
             return builder.ToString();
         }

@@ -378,7 +378,7 @@ public partial struct DBStatisticsData: IStructMessage<DBStatisticsData>
 
             msgFormat.WriteLine("Data2 : "  + Data2.ToString());
 
-            msgFormat.WriteLine("Item : "  + Item.ToString());
+            msgFormat.WriteLine("Item : "  + Item.ToString() + " }");
 
             msgFormat.Outdent();
 

@@ -224,7 +224,7 @@ namespace ProtoCSStruct.Tests
             TwoLevelData data = new TwoLevelData { Value = 1 };
             data.Data3.Value = 2;
 
-            Assert.Equal("{\n  Value : 1,\n  Data3 : {\n    Value : 2 }\n", data.ToString());
+            Assert.Equal("{\n  Value : 1,\n  Data3 : {\n    Value : 2 }\n   }\n", data.ToString());
         }
 
         [Fact]

@@ -692,6 +692,7 @@ namespace ProtoCSStruct
             else if (field.FieldType == FieldType.Message)
             {
                 arry = "";
+                if (islastField) arry = " }";
                 fw.Write("format.WriteLine(\"" + field.Name + " : \" + " + field.Name + ".ToString() + \""+arry+"\");");
             }
         }
