@@ -496,12 +496,10 @@ namespace ProtoCSStruct
         }
         void WriteFun_GetPtr(FileWriter fw)
         {
+            fw.Write($"[System.Diagnostics.CodeAnalysis.UnscopedRef]");
             fw.Write($"public Span<char> GetPtr()");
             fw.Write($"{{");
-            fw.Write($"  fixed (char* p = m_buff)");
-            fw.Write($"  {{");
-            fw.Write($"    return new Span<char>(p, Count);");
-            fw.Write($"  }}");
+            fw.Write($"  return System.Runtime.InteropServices.MemoryMarshal.CreateSpan(ref m_buff[0], Count);");
             fw.Write($"}}");
             fw.Write($"");
         }

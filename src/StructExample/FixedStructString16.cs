@@ -92,12 +92,10 @@ namespace ProtoCSStruct
             return GetString();
         }
 
+        [System.Diagnostics.CodeAnalysis.UnscopedRef]
         public Span<char> GetPtr()
         {
-            fixed (char* p = m_buff)
-            {
-                return new Span<char>(p, Count);
-            }
+            return System.Runtime.InteropServices.MemoryMarshal.CreateSpan(ref m_buff[0], Count);
         }
 
         public bool Equals(string value)
