@@ -83,12 +83,12 @@ namespace ProtoCSStruct
                     var arr = (DBIDValue*)buf;
                     for (int i = 0; i < Count; ++i)
                     {
-                        if ((IntPtr)p == (IntPtr)(arr + i))
+                        if (p == arr + i)
                         {
                             Count--;
                             for (; i < Count; ++i)
                             {
-                                *(DBIDValue*)(arr + i) = *(DBIDValue*)(arr + i + 1);
+                                *(arr + i) = *(arr + i + 1);
                             }
                             break;
                         }
@@ -238,7 +238,7 @@ namespace ProtoCSStruct
             }
             fixed (byte* buf = Buffer)
             {
-                var arr = (byte*)buf;
+                var arr = buf;
                 return ref arr[index];
             }
         }
@@ -305,12 +305,12 @@ namespace ProtoCSStruct
                     var arr = buf;
                     for (int i = 0; i < Count; ++i)
                     {
-                        if ((IntPtr)p == (IntPtr)(arr + i))
+                        if (p == arr + i)
                         {
                             Count--;
                             for (; i < Count; ++i)
                             {
-                                *(byte*)(arr + i) = *(byte*)(arr + i + 1);
+                                *(arr + i) = *(arr + i + 1);
                             }
                             break;
                         }
@@ -527,12 +527,12 @@ namespace ProtoCSStruct
                     var arr = (int*)buf;
                     for (int i = 0; i < Count; ++i)
                     {
-                        if ((IntPtr)p == (IntPtr)(arr + i))
+                        if (p == arr + i)
                         {
                             Count--;
                             for (; i < Count; ++i)
                             {
-                                *(int*)(arr + i) = *(int*)(arr + i + 1);
+                                *(arr + i) = *(arr + i + 1);
                             }
                             break;
                         }
@@ -660,7 +660,7 @@ namespace ProtoCSStruct
 
     public unsafe partial struct RepeatedDBStatisticsData_100
     {
-        const int BuffSize = 4672 * MaxCount;
+        const int BuffSize = DBStatisticsData.SizeOf * MaxCount;
         public const int MaxCount = 100;
 
         public int Count;
@@ -737,12 +737,12 @@ namespace ProtoCSStruct
                     var arr = (DBStatisticsData*)buf;
                     for (int i = 0; i < Count; ++i)
                     {
-                        if ((IntPtr)p == (IntPtr)(arr + i))
+                        if (p == arr + i)
                         {
                             Count--;
                             for (; i < Count; ++i)
                             {
-                                *(DBStatisticsData*)(arr + i) = *(DBStatisticsData*)(arr + i + 1);
+                                *(arr + i) = *(arr + i + 1);
                             }
                             break;
                         }
@@ -959,12 +959,12 @@ namespace ProtoCSStruct
                     var arr = (int*)buf;
                     for (int i = 0; i < Count; ++i)
                     {
-                        if ((IntPtr)p == (IntPtr)(arr + i))
+                        if (p == arr + i)
                         {
                             Count--;
                             for (; i < Count; ++i)
                             {
-                                *(int*)(arr + i) = *(int*)(arr + i + 1);
+                                *(arr + i) = *(arr + i + 1);
                             }
                             break;
                         }
@@ -1157,8 +1157,7 @@ namespace ProtoCSStruct
             uint tag;
             while ((tag = input.ReadTag()) !=0)
             {
-                uint newVar = tag;
-                switch (newVar)
+                switch (tag)
                 {
                     case 8:
                     {
@@ -1261,8 +1260,7 @@ namespace ProtoCSStruct
             uint tag;
             while ((tag = input.ReadTag()) !=0)
             {
-                uint newVar = tag;
-                switch (newVar)
+                switch (tag)
                 {
                     case 8:
                     {
@@ -1358,8 +1356,7 @@ namespace ProtoCSStruct
             uint tag;
             while ((tag = input.ReadTag()) !=0)
             {
-                uint newVar = tag;
-                switch (newVar)
+                switch (tag)
                 {
                     case 8:
                     {
@@ -1456,8 +1453,7 @@ namespace ProtoCSStruct
             uint tag;
             while ((tag = input.ReadTag()) !=0)
             {
-                uint newVar = tag;
-                switch (newVar)
+                switch (tag)
                 {
                     case 8:
                     {
@@ -1537,8 +1533,7 @@ namespace ProtoCSStruct
             uint tag;
             while ((tag = input.ReadTag()) !=0)
             {
-                uint newVar = tag;
-                switch (newVar)
+                switch (tag)
                 {
                     default:
                     {
