@@ -1,49 +1,218 @@
 using Google.Protobuf;
 using ProtoCSStruct;
-using System.Collections.Generic;
+using System;
 using Google.Protobuf.Reflection;
 using Google.Protobuf.WellKnownTypes;
 namespace ProtoCSStruct
 {
-public partial struct DBStatisticsDataArray: IStructMessage<DBStatisticsDataArray>
+public partial struct DBStatisticsData: IStructMessage<DBStatisticsData>
 {
-    public const int SizeOf = 467208; 
-    public static StructMessageParser<DBStatisticsDataArray> Parser = new StructMessageParser<DBStatisticsDataArray>( );
+    public const int SizeOf = 4672; 
+    public static StructMessageParser<DBStatisticsData> Parser = new StructMessageParser<DBStatisticsData>( );
     public int StructSizeof( )
     {
-        return 467208;
+        return 4672;
     }
 
     //Prperties
 
-    public RepeatedDBStatisticsData_100 List;
+    public ulong LastDailyTime;
+
+    public FixedStructString16 Message;
+
+    public RepeatedFixedStructString16_8 MessageList;
+
+    public RepeatedDBIDValue_4 Daily;
+
+    public RepeatedByte_16 Buffer;
+
+    public DBStatWeekly Weekly;
+
+    public RepeatedInt_8 LastPlayRoomInfo;
+
+    public CSMsgID MsgId;
+
+    public EmtpyStruct Emptydata;
+
+    public TwoLevelData Data2;
+
+    public DBItem Item;
 
 
 
     public string GetName()
     {
-        return "DBStatisticsDataArray";
+        return "DBStatisticsData";
     }
     public int CalculateSize( ) {
 
         int num = 0;
-        if ( List.GetCount( ) != 0 )
-        {
-            num += List.CalculateSize( 10 );
+        if ( LastDailyTime != 0 ) {
+            num += 1 + WireFormat.ComputeUInt64Size( LastDailyTime );
         }
+
+        if ( Message.Length != 0 ) {
+            var size = Message.CalculateSize( );
+            num += 1 + size + WireFormat.ComputeLengthSize( size );
+        }
+
+        if ( MessageList.GetCount( ) != 0 )
+        {
+            num += MessageList.CalculateSize( 26 );
+        }
+
+        if ( Daily.GetCount( ) != 0 )
+        {
+            num += Daily.CalculateSize( 34 );
+        }
+
+        if ( Buffer.GetCount( ) != 0 )
+        {
+            num += Buffer.CalculateSize( 42 );
+        }
+
+        if ( Weekly.CalculateSize( ) != 0 ) {
+            var size = Weekly.CalculateSize( );
+            num += 1 + size + WireFormat.ComputeLengthSize( size );
+        }
+
+        if ( LastPlayRoomInfo.GetCount( ) != 0 )
+        {
+            num += LastPlayRoomInfo.CalculateSize( 58 );
+        }
+
+        if ( MsgId != CSMsgID.None) {
+            num += 1 + WireFormat.ComputeEnumSize( ( int )MsgId );
+        }
+
+        if ( Emptydata.CalculateSize( ) != 0 ) {
+            var size = Emptydata.CalculateSize( );
+            num += 1 + size + WireFormat.ComputeLengthSize( size );
+        }
+
+        if ( Data2.CalculateSize( ) != 0 ) {
+            var size = Data2.CalculateSize( );
+            num += 1 + size + WireFormat.ComputeLengthSize( size );
+        }
+
+        if ( Item.CalculateSize( ) != 0 ) {
+            var size = Item.CalculateSize( );
+            num += 1 + size + WireFormat.ComputeLengthSize( size );
+        }
+
         return num;
     }
     public void Clear( )
     {
-        List.Clear( );
+        if ( LastDailyTime != 0UL ) {
+            LastDailyTime = 0UL;
+        }
+
+        Message.Clear( );
+        
+        MessageList.Clear( );
+
+        Daily.Clear( );
+
+        Buffer.Clear( );
+
+        Weekly.Clear( );
+
+        LastPlayRoomInfo.Clear( );
+
+        if ( MsgId != CSMsgID.None ) {
+            MsgId = CSMsgID.None;
+        }
+
+        Emptydata.Clear( );
+
+        Data2.Clear( );
+
+        Item.Clear( );
     }
-    public void CopyFrom( ref DBStatisticsDataArray other ) {
-        List.CopyFrom( ref other.List );
+    public void CopyFrom( ref DBStatisticsData other ) {
+        LastDailyTime = other.LastDailyTime;
+
+        Message.CopyFrom(ref other.Message);
+        
+        MessageList.CopyFrom( ref other.MessageList );
+
+        Daily.CopyFrom( ref other.Daily );
+
+        Buffer.CopyFrom( ref other.Buffer );
+
+        Weekly.CopyFrom(ref other.Weekly);
+
+        LastPlayRoomInfo.CopyFrom( ref other.LastPlayRoomInfo );
+
+        MsgId = other.MsgId;
+
+        Emptydata.CopyFrom(ref other.Emptydata);
+
+        Data2.CopyFrom(ref other.Data2);
+
+        Item.CopyFrom(ref other.Item);
     }
 	public void WriteTo( CodedOutputStream output )
 	{
-        if ( List.GetCount( ) != 0 ) {
-            List.WriteTo( output, 10 );
+        if ( LastDailyTime != 0UL ) {
+            output.WriteTag( 8 );
+            output.WriteUInt64( LastDailyTime );
+        }
+
+        if ( Message.Length != 0 ) {
+            output.WriteTag( 18 );
+
+            Message.WriteTo( output );
+        }
+
+        if ( MessageList.GetCount( ) != 0 ) {
+            MessageList.WriteTo( output, 26 );
+        }
+
+        if ( Daily.GetCount( ) != 0 ) {
+            Daily.WriteTo( output, 34 );
+        }
+
+        if ( Buffer.GetCount( ) != 0 ) {
+            Buffer.WriteTo( output, 42 );
+        }
+
+        if ( Weekly.CalculateSize( ) != 0 ) {
+            output.WriteTag( 50 );
+            var length = Weekly.CalculateSize( );
+            output.WriteLength( length );
+            Weekly.WriteTo( output );
+        }
+
+        if ( LastPlayRoomInfo.GetCount( ) != 0 ) {
+            LastPlayRoomInfo.WriteTo( output,58 );
+        }
+
+        if ( MsgId != CSMsgID.None ) {
+            output.WriteTag( 64 );
+            output.WriteEnum( ( int )MsgId );
+        }
+
+        if ( Emptydata.CalculateSize( ) != 0 ) {
+            output.WriteTag( 74 );
+            var length = Emptydata.CalculateSize( );
+            output.WriteLength( length );
+            Emptydata.WriteTo( output );
+        }
+
+        if ( Data2.CalculateSize( ) != 0 ) {
+            output.WriteTag( 82 );
+            var length = Data2.CalculateSize( );
+            output.WriteLength( length );
+            Data2.WriteTo( output );
+        }
+
+        if ( Item.CalculateSize( ) != 0 ) {
+            output.WriteTag( 90 );
+            var length = Item.CalculateSize( );
+            output.WriteLength( length );
+            Item.WriteTo( output );
         }
 
     }
@@ -54,11 +223,126 @@ public partial struct DBStatisticsDataArray: IStructMessage<DBStatisticsDataArra
         while((num = input.ReadTag()) != 0 ) {
             uint field;
           switch(( field= num)) {
-            case 10: {
+            case 8: {
+            LastDailyTime = input.ReadUInt64( );
 
-                List.ReadFrom( input, 10 );
+              continue;
+            }
+            case 18: {
+                try {
+                    Message.ReadFrom( input );
+              } catch (Exception ex) {
+                  var info = "proto message string field [DBStatisticsData.Message] parse error, " + ex.Message;
 
+                  throw new InvalidProtocolBufferException( info );
+                } 
+              continue;
+            }
+            
+            case 26: {
+                try
+                {
+                    MessageList.ReadFrom( input, 26 );
+                }
+                catch (Exception ex)
+                {
+                    var info = "proto message string field [DBStatisticsData.MessageList] parse error, " + ex.Message;
+
+                    throw new InvalidProtocolBufferException( info );
+                }
                 continue;
+            }
+
+            case 34: {
+                Daily.ReadFrom( input, 34 );
+                continue;
+            }
+                
+
+
+            case 42: {
+                Buffer.ReadFrom( input, 42 );
+                continue;
+            }
+                
+
+            case 50: {
+                int length = input.ReadLength( );
+                int oldLimit = input.PushLimit( length );
+
+                Weekly.ReadFrom( input );
+
+                input.CheckReadEndOfStreamTag( );
+                // Check that we've read exactly as much data as expected.
+                if ( !input.ReachedLimit ) {
+                    throw InvalidProtocolBufferException.TruncatedMessage( );
+                }
+
+                input.PopLimit( oldLimit );
+
+              continue;
+            }
+            
+            case 58: {
+                LastPlayRoomInfo.ReadFrom( input, 58 );
+                continue;
+            }
+                
+            case 64: {
+            MsgId = ( CSMsgID)input.ReadEnum( );
+
+              continue;
+            }
+
+            case 74: {
+              int length = input.ReadLength( );
+              int oldLimit = input.PushLimit( length );
+
+              Emptydata.ReadFrom( input );
+
+              input.CheckReadEndOfStreamTag( );
+              // Check that we've read exactly as much data as expected.
+              if ( !input.ReachedLimit ) {
+                throw InvalidProtocolBufferException.TruncatedMessage( );
+              }
+
+              input.PopLimit( oldLimit );
+
+              continue;
+            }
+
+            case 82: {
+              int length = input.ReadLength( );
+              int oldLimit = input.PushLimit( length );
+
+              Data2.ReadFrom( input );
+
+              input.CheckReadEndOfStreamTag( );
+              // Check that we've read exactly as much data as expected.
+              if ( !input.ReachedLimit ) {
+                throw InvalidProtocolBufferException.TruncatedMessage( );
+              }
+
+              input.PopLimit( oldLimit );
+
+              continue;
+            }
+
+            case 90: {
+              int length = input.ReadLength( );
+              int oldLimit = input.PushLimit( length );
+
+              Item.ReadFrom( input );
+
+              input.CheckReadEndOfStreamTag( );
+              // Check that we've read exactly as much data as expected.
+              if ( !input.ReachedLimit ) {
+                throw InvalidProtocolBufferException.TruncatedMessage( );
+              }
+
+              input.PopLimit( oldLimit );
+
+              continue;
             }
           }
 
@@ -74,81 +358,27 @@ public partial struct DBStatisticsDataArray: IStructMessage<DBStatisticsDataArra
 
             msgFormat.Indent();
 
-            msgFormat.WriteLine("List : " + List.ToString() + " }");
+            msgFormat.WriteLine("LastDailyTime : " + LastDailyTime.ToString() + ",");
 
-            msgFormat.Outdent();
+            msgFormat.WriteLine("Message : \"" + Message.ToString() + "\",");
 
-            return msgFormat.ToString();
-        }
-}
-public partial struct DBItem: IStructMessage<DBItem>
-{
-    public const int SizeOf = 4104; 
-    public static StructMessageParser<DBItem> Parser = new StructMessageParser<DBItem>( );
-    public int StructSizeof( )
-    {
-        return 4104;
-    }
+            msgFormat.WriteLine("MessageList : " + MessageList.ToString() + ",");
 
-    public string GetName()
-    {
-        return "DBItem";
-    }
-    //Prperties
+            msgFormat.WriteLine("Daily : " + Daily.ToString() + ",");
 
-    public RepeatedInt_1024 Idarray;
+            msgFormat.WriteLine("Buffer : " + Buffer.ToString() + ",");
 
-    public int CalculateSize( ) {
+            msgFormat.WriteLine("Weekly : " + Weekly.ToString());
 
-        int num = 0;
-        if ( Idarray.GetCount( ) != 0 )
-        {
-            num += Idarray.CalculateSize( 10 );
-        }
-        return num;
-    }
-    public void Clear( )
-    {
-        Idarray.Clear( );
-    }
-    public void CopyFrom( ref DBItem other ) {
-        Idarray.CopyFrom( ref other.Idarray );
-    }
-	public void WriteTo( CodedOutputStream output )
-	{
-        if ( Idarray.GetCount( ) != 0 ) {
-            Idarray.WriteTo( output, 10 );
-        }
+            msgFormat.WriteLine("LastPlayRoomInfo : " + LastPlayRoomInfo.ToString() + ",");
 
-    }
+            msgFormat.WriteLine("MsgId : " + MsgId.ToString() + "(" +  (int)MsgId + "),");
 
-    public void ReadFrom( CodedInputStream input )
-    {
-		uint num;
-        while((num = input.ReadTag()) != 0 ) {
-            uint field;
-          switch(( field= num)) {
-            case 10: {
+            msgFormat.WriteLine("Emptydata : "  + Emptydata.ToString());
 
-                Idarray.ReadFrom( input, 10 );
+            msgFormat.WriteLine("Data2 : "  + Data2.ToString());
 
-                continue;
-            }
-          }
-
-          input.SkipLastField( );
-        }
-    }
-
-        public override string ToString()
-        {
-            MessageFormat msgFormat = new MessageFormat();
-
-            msgFormat.WriteLine("{");
-
-            msgFormat.Indent();
-
-            msgFormat.WriteLine("Idarray : " + Idarray.ToString() + " }");
+            msgFormat.WriteLine("Item : "  + Item.ToString() + " }");
 
             msgFormat.Outdent();
 
