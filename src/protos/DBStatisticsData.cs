@@ -11,7 +11,7 @@ public partial struct DBStatisticsData: IStructMessage<DBStatisticsData>
     public static StructMessageParser<DBStatisticsData> Parser = new StructMessageParser<DBStatisticsData>( );
     public int StructSizeof( )
     {
-        return 4672;
+        return SizeOf;
     }
 
     //Prperties
@@ -46,61 +46,61 @@ public partial struct DBStatisticsData: IStructMessage<DBStatisticsData>
     }
     public int CalculateSize( ) {
 
-        int num = 0;
+        int size = 0;
         if ( LastDailyTime != 0 ) {
-            num += 1 + WireFormat.ComputeUInt64Size( LastDailyTime );
+            size += 1 + WireFormat.ComputeUInt64Size( LastDailyTime );
         }
 
         if ( Message.Length != 0 ) {
-            var size = Message.CalculateSize( );
-            num += 1 + size + WireFormat.ComputeLengthSize( size );
+            var length = Message.CalculateSize( );
+            size += 1 + length + WireFormat.ComputeLengthSize( length );
         }
 
         if ( MessageList.GetCount( ) != 0 )
         {
-            num += MessageList.CalculateSize( 26 );
+            size += MessageList.CalculateSize( 26 );
         }
 
         if ( Daily.GetCount( ) != 0 )
         {
-            num += Daily.CalculateSize( 34 );
+            size += Daily.CalculateSize( 34 );
         }
 
         if ( Buffer.GetCount( ) != 0 )
         {
-            num += Buffer.CalculateSize( 42 );
+            size += Buffer.CalculateSize( 42 );
         }
 
         if ( Weekly.CalculateSize( ) != 0 ) {
-            var size = Weekly.CalculateSize( );
-            num += 1 + size + WireFormat.ComputeLengthSize( size );
+            var length = Weekly.CalculateSize( );
+            size += 1 + length + WireFormat.ComputeLengthSize( length );
         }
 
         if ( LastPlayRoomInfo.GetCount( ) != 0 )
         {
-            num += LastPlayRoomInfo.CalculateSize( 58 );
+            size += LastPlayRoomInfo.CalculateSize( 58 );
         }
 
         if ( MsgId != CSMsgID.None) {
-            num += 1 + WireFormat.ComputeEnumSize( ( int )MsgId );
+            size += 1 + WireFormat.ComputeEnumSize( ( int )MsgId );
         }
 
         if ( Emptydata.CalculateSize( ) != 0 ) {
-            var size = Emptydata.CalculateSize( );
-            num += 1 + size + WireFormat.ComputeLengthSize( size );
+            var length = Emptydata.CalculateSize( );
+            size += 1 + length + WireFormat.ComputeLengthSize( length );
         }
 
         if ( Data2.CalculateSize( ) != 0 ) {
-            var size = Data2.CalculateSize( );
-            num += 1 + size + WireFormat.ComputeLengthSize( size );
+            var length = Data2.CalculateSize( );
+            size += 1 + length + WireFormat.ComputeLengthSize( length );
         }
 
         if ( Item.CalculateSize( ) != 0 ) {
-            var size = Item.CalculateSize( );
-            num += 1 + size + WireFormat.ComputeLengthSize( size );
+            var length = Item.CalculateSize( );
+            size += 1 + length + WireFormat.ComputeLengthSize( length );
         }
 
-        return num;
+        return size;
     }
     public void Clear( )
     {
@@ -219,10 +219,9 @@ public partial struct DBStatisticsData: IStructMessage<DBStatisticsData>
 
     public void ReadFrom( CodedInputStream input )
     {
-		uint num;
-        while((num = input.ReadTag()) != 0 ) {
-            uint field;
-          switch(( field= num)) {
+		uint tag;
+        while((tag = input.ReadTag()) != 0 ) {
+          switch( tag ) {
             case 8: {
             LastDailyTime = input.ReadUInt64( );
 

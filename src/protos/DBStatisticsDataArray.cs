@@ -11,7 +11,7 @@ public partial struct DBStatisticsDataArray: IStructMessage<DBStatisticsDataArra
     public static StructMessageParser<DBStatisticsDataArray> Parser = new StructMessageParser<DBStatisticsDataArray>( );
     public int StructSizeof( )
     {
-        return 467208;
+        return SizeOf;
     }
 
     //Prperties
@@ -26,12 +26,12 @@ public partial struct DBStatisticsDataArray: IStructMessage<DBStatisticsDataArra
     }
     public int CalculateSize( ) {
 
-        int num = 0;
+        int size = 0;
         if ( List.GetCount( ) != 0 )
         {
-            num += List.CalculateSize( 10 );
+            size += List.CalculateSize( 10 );
         }
-        return num;
+        return size;
     }
     public void Clear( )
     {
@@ -50,10 +50,9 @@ public partial struct DBStatisticsDataArray: IStructMessage<DBStatisticsDataArra
 
     public void ReadFrom( CodedInputStream input )
     {
-		uint num;
-        while((num = input.ReadTag()) != 0 ) {
-            uint field;
-          switch(( field= num)) {
+		uint tag;
+        while((tag = input.ReadTag()) != 0 ) {
+          switch( tag ) {
             case 10: {
 
                 List.ReadFrom( input, 10 );
@@ -87,7 +86,7 @@ public partial struct DBItem: IStructMessage<DBItem>
     public static StructMessageParser<DBItem> Parser = new StructMessageParser<DBItem>( );
     public int StructSizeof( )
     {
-        return 4104;
+        return SizeOf;
     }
 
     public string GetName()
@@ -100,12 +99,12 @@ public partial struct DBItem: IStructMessage<DBItem>
 
     public int CalculateSize( ) {
 
-        int num = 0;
+        int size = 0;
         if ( Idarray.GetCount( ) != 0 )
         {
-            num += Idarray.CalculateSize( 10 );
+            size += Idarray.CalculateSize( 10 );
         }
-        return num;
+        return size;
     }
     public void Clear( )
     {
@@ -124,10 +123,9 @@ public partial struct DBItem: IStructMessage<DBItem>
 
     public void ReadFrom( CodedInputStream input )
     {
-		uint num;
-        while((num = input.ReadTag()) != 0 ) {
-            uint field;
-          switch(( field= num)) {
+		uint tag;
+        while((tag = input.ReadTag()) != 0 ) {
+          switch( tag ) {
             case 10: {
 
                 Idarray.ReadFrom( input, 10 );
