@@ -105,7 +105,7 @@ namespace ProtoCSStruct
                 return Count == 0;
             }
 
-            if (!(value.Length == Count))
+            if (value.Length != Count)
             {
                 return false;
             }
@@ -114,7 +114,7 @@ namespace ProtoCSStruct
             {
                 for (int i = 0; i < value.Length; ++i)
                 {
-                    if (!(p[i] == value[i]))
+                    if (p[i] != value[i])
                     {
                         return false;
                     }
@@ -125,7 +125,7 @@ namespace ProtoCSStruct
 
         public bool Equals(Span<char> value)
         {
-            if (!(value.Length == Count))
+            if (value.Length != Count)
             {
                 return false;
             }
@@ -134,7 +134,7 @@ namespace ProtoCSStruct
             {
                 for (int i = 0; i < Count; ++i)
                 {
-                    if (!(p[i] == value[i]))
+                    if (p[i] != value[i])
                     {
                         return false;
                     }
