@@ -54,8 +54,8 @@ namespace ProtoCSStruct
         {
             string filedTypeName = field.GetFiledTypeNameInCSharp();
 
-            var privatefiledname = field.Name;
-            var line = $"public {filedTypeName} {privatefiledname};";
+            var filedName = field.Name;
+            var line = $"public {filedTypeName} {filedName};";
             fw.Write(line);
         }
 
@@ -63,8 +63,8 @@ namespace ProtoCSStruct
         {
             string filedTypeName = field.RepeatedFiledTypeNameInCSharp;
 
-            var privatefiledname = field.Name;
-            var line = $"public {filedTypeName} {privatefiledname};";
+            var filedName = field.Name;
+            var line = $"public {filedTypeName} {filedName};";
             fw.Write(line);
         }
 
@@ -156,8 +156,8 @@ namespace ProtoCSStruct
                 filedSize = "WireFormat.ComputeEnumSize((int)" + filedName + ");";
             }
 
-            uint filedTag = WireFormat.MakeTag((int)field.Number, field.FieldType);
-            uint filedTagSize = (uint)WireFormat.ComputeTagSize(filedTag);
+            uint filedTag = WireFormat.MakeTag(field.Number, field.FieldType);
+            int filedTagSize = WireFormat.ComputeTagSize(filedTag);
 
             if (field.FieldType == FieldType.String)
             {
@@ -188,7 +188,7 @@ namespace ProtoCSStruct
 
         private void WriteFun_CalculateSize_RepeatedFiled(ProtoMessage message, ProtoMessageField field, FileWriter fw)
         {
-            uint tag =  WireFormat.MakeTag((int)field.Number, WireFormat.WireType.LengthDelimited);
+            uint tag =  WireFormat.MakeTag(field.Number, WireFormat.WireType.LengthDelimited);
 
             string filedName = field.Name;
             string filedSize = "";
@@ -237,45 +237,45 @@ namespace ProtoCSStruct
 
         private void WriteFun_Clear_Filed(ProtoMessage message, ProtoMessageField field, FileWriter fw)
         {
-            var privatefiledname = field.Name;
+            var filedName = field.Name;
 
-            string filedifCondition = "if (" + privatefiledname;
+            string filedifCondition = "if (" + filedName;
             string filedMethod = "";
 
             if (field.FieldType == FieldType.Int32)
             {
                 filedifCondition += " != 0)";
-                filedMethod = privatefiledname + " = 0;";
+                filedMethod = filedName + " = 0;";
             }
             else if (field.FieldType == FieldType.UInt32)
             {
                 filedifCondition += " != 0)";
-                filedMethod = privatefiledname + " = 0;";
+                filedMethod = filedName + " = 0;";
             }
             else if (field.FieldType == FieldType.Int64)
             {
                 filedifCondition += " != 0)";
-                filedMethod = privatefiledname + " = 0;";
+                filedMethod = filedName + " = 0;";
             }
             else if (field.FieldType == FieldType.UInt64)
             {
                 filedifCondition += " != 0)";
-                filedMethod = privatefiledname + " = 0;";
+                filedMethod = filedName + " = 0;";
             }
             else if (field.FieldType == FieldType.Bool)
             {
                 filedifCondition += " != false)";
-                filedMethod = privatefiledname + " = false;";
+                filedMethod = filedName + " = false;";
             }
             else if (field.FieldType == FieldType.Enum)
             {
                 filedifCondition += " != 0)";
-                filedMethod = privatefiledname + " = 0;";
+                filedMethod = filedName + " = 0;";
             }
 
             if (field.FieldType == FieldType.Message || field.FieldType == FieldType.String)
             {
-                filedMethod = privatefiledname + ".Clear();";
+                filedMethod = filedName + ".Clear();";
                 fw.Write(filedMethod);
             }
             else
@@ -289,8 +289,8 @@ namespace ProtoCSStruct
 
         private void WriteFun_Clear_RepeatedFiled(ProtoMessage message, ProtoMessageField field, FileWriter fw)
         {
-            var privatefiledname = field.Name;
-            fw.Write(privatefiledname+".Clear();");
+            var filedName = field.Name;
+            fw.Write(filedName+".Clear();");
         }
 
         private void WriteFun_CopyFrom(ProtoMessage message, FileWriter fw)
@@ -327,7 +327,7 @@ namespace ProtoCSStruct
 
         private void WriteFun_CopyFrom_Filed(ProtoMessage message, ProtoMessageField field, FileWriter fw)
         {
-            var privatefiledname = field.Name;
+            var filedName = field.Name;
 
             if (field.FieldType == FieldType.Int32
                 || field.FieldType == FieldType.UInt32
@@ -337,21 +337,21 @@ namespace ProtoCSStruct
                 || field.FieldType == FieldType.Enum
                 )
             {
-                fw.Write(privatefiledname + " = other." + privatefiledname + ";");
+                fw.Write(filedName + " = other." + filedName + ";");
             }
 
             if (field.FieldType == FieldType.String
                 || field.FieldType == FieldType.Message
                 )
             {
-                fw.Write(privatefiledname + ".CopyFrom(ref other."+ privatefiledname + ");");
+                fw.Write(filedName + ".CopyFrom(ref other."+ filedName + ");");
             }
         }
 
         private void WriteFun_CopyFrom_RepeatedFiled(ProtoMessage message, ProtoMessageField field, FileWriter fw)
         {
-            var privatefiledname = field.Name;
-            fw.Write(privatefiledname + ".CopyFrom(ref other." + privatefiledname + ");");
+            var filedName = field.Name;
+            fw.Write(filedName + ".CopyFrom(ref other." + filedName + ");");
         }
 
         private void WriteFun_WriteTo(ProtoMessage message, FileWriter fw)
@@ -425,7 +425,7 @@ namespace ProtoCSStruct
                 filedOutput = filedName + ".WriteTo(output);";
             }
 
-            uint moudle = WireFormat.MakeTag((int)field.Number, field.FieldType);
+            uint tag = WireFormat.MakeTag(field.Number, field.FieldType);
 
             if (field.FieldType == FieldType.Message)
             {
@@ -433,7 +433,7 @@ namespace ProtoCSStruct
                 filedOutput = filedName + ".WriteTo(output);";
                 fw.Write(filedifCondition);
                 fw.Write("{");
-                fw.Write("  output.WriteTag("+moudle+");");
+                fw.Write("  output.WriteTag("+tag+");");
                 fw.Write("  int length = " + filedName + ".CalculateSize();");
                 fw.Write("  output.WriteLength(length);");
                 fw.Write("  "+filedOutput);
@@ -443,7 +443,7 @@ namespace ProtoCSStruct
             {
                 fw.Write(filedifCondition);
                 fw.Write("{");
-                fw.Write("  output.WriteTag(" + moudle + ");");
+                fw.Write("  output.WriteTag(" + tag + ");");
                 fw.Write("  "+ filedOutput );
                 fw.Write("}");
             }
@@ -452,14 +452,14 @@ namespace ProtoCSStruct
 
         private void WriteFun_WriteTo_RepeatedFiled(ProtoMessage message, ProtoMessageField field, FileWriter fw)
         {
-            uint moudle = WireFormat.MakeTag((int)field.Number, WireFormat.WireType.LengthDelimited);
+            uint tag = WireFormat.MakeTag(field.Number, WireFormat.WireType.LengthDelimited);
             string filedName = field.Name;
             string filedOutput = "";
 
             string filedifCondition = "if (" + filedName;
 
             filedifCondition += ".GetCount() != 0)";
-            filedOutput = filedName + ".WriteTo(output," + moudle + ");";
+            filedOutput = filedName + ".WriteTo(output," + tag + ");";
 
             fw.Write(filedifCondition);
             fw.Write("{");
@@ -544,10 +544,10 @@ namespace ProtoCSStruct
                 filedInput = filedName + ".ReadFrom(input);";
             }
             
-            uint Tag = WireFormat.MakeTag((int)field.Number, field.FieldType);
+            uint tag = WireFormat.MakeTag(field.Number, field.FieldType);
             if (field.FieldType == FieldType.Message)
             {
-                fw.Write("case " + Tag + ":");
+                fw.Write("case " + tag + ":");
                 fw.Write("{");
                 fw.Write("  int length = input.ReadLength();");
                 fw.Write("  int oldLimit = input.PushLimit(length);");
@@ -563,7 +563,7 @@ namespace ProtoCSStruct
             }
             else if (field.FieldType == FieldType.String)
             {
-                fw.Write("case " + Tag + ":");
+                fw.Write("case " + tag + ":");
                 fw.Write("{");
                 fw.Write("  try");
                 fw.Write("  {");
@@ -579,7 +579,7 @@ namespace ProtoCSStruct
             }
             else
             {
-                fw.Write("case " + Tag + ":");
+                fw.Write("case " + tag + ":");
                 fw.Write("{");
                 fw.Write("  " + filedInput);
                 fw.Write("  break;");
@@ -589,7 +589,7 @@ namespace ProtoCSStruct
 
         private void WriteFun_ReadFrom_RepeatedFiled(ProtoMessage message, ProtoMessageField field, FileWriter fw)
         {
-            uint tag =  WireFormat.MakeTag((int)field.Number, WireFormat.WireType.LengthDelimited);
+            uint tag =  WireFormat.MakeTag(field.Number, WireFormat.WireType.LengthDelimited);
             string filedName = field.Name;
             string filedInput = filedName + ".ReadFrom(input, " +tag + ");";
 
@@ -665,7 +665,7 @@ namespace ProtoCSStruct
 
         private void WriteFun_ToString_Filed(ProtoMessage message, ProtoMessageField field, FileWriter fw, bool islastField)
         {
-            string arry = "";
+            string lineEnd = "";
             if (field.FieldType == FieldType.Int32
               || field.FieldType == FieldType.UInt32
               || field.FieldType == FieldType.Int64
@@ -673,35 +673,35 @@ namespace ProtoCSStruct
               || field.FieldType == FieldType.Bool
                 )
             {
-                arry = ",";
-                if (islastField) arry = " }";
-                fw.Write("format.WriteLine(\"" + field.Name + " : \" + " + field.Name + ".ToString() + \""+arry+"\");");
+                lineEnd = ",";
+                if (islastField) lineEnd = " }";
+                fw.Write("format.WriteLine(\"" + field.Name + " : \" + " + field.Name + ".ToString() + \""+lineEnd+"\");");
             }
             else if (field.FieldType == FieldType.Enum)
             {
-                arry = ",";
-                if (islastField) arry = " }";
-                fw.Write("format.WriteLine(\"" + field.Name + " : \" + " + field.Name + ".ToString() + \"(\"+((int)" + field.Name + ").ToString() + \")" + arry + "\");");
+                lineEnd = ",";
+                if (islastField) lineEnd = " }";
+                fw.Write("format.WriteLine(\"" + field.Name + " : \" + " + field.Name + ".ToString() + \"(\"+((int)" + field.Name + ").ToString() + \")" + lineEnd + "\");");
             }
             else if (field.FieldType == FieldType.String)
             {
-                arry = ",";
-                if (islastField) arry = " }";
-                fw.Write("format.WriteLine(\"" + field.Name + " : \\\"\" + " + field.Name + ".ToString() + \"\\\"" + arry + "\");");
+                lineEnd = ",";
+                if (islastField) lineEnd = " }";
+                fw.Write("format.WriteLine(\"" + field.Name + " : \\\"\" + " + field.Name + ".ToString() + \"\\\"" + lineEnd + "\");");
             }
             else if (field.FieldType == FieldType.Message)
             {
-                arry = "";
-                if (islastField) arry = " }";
-                fw.Write("format.WriteLine(\"" + field.Name + " : \" + " + field.Name + ".ToString() + \""+arry+"\");");
+                lineEnd = "";
+                if (islastField) lineEnd = " }";
+                fw.Write("format.WriteLine(\"" + field.Name + " : \" + " + field.Name + ".ToString() + \""+lineEnd+"\");");
             }
         }
 
         private void WriteFun_ToString_RepeatedFiled(ProtoMessage message, ProtoMessageField field, FileWriter fw, bool islastField)
         {
-            string arry = ",";
-            if (islastField) arry = " }";
-            fw.Write("format.WriteLine(\"" + field.Name + " : \" + " + field.Name + ".ToString() + \""+arry+"\");");
+            string lineEnd = ",";
+            if (islastField) lineEnd = " }";
+            fw.Write("format.WriteLine(\"" + field.Name + " : \" + " + field.Name + ".ToString() + \""+lineEnd+"\");");
         }
 
 
