@@ -159,9 +159,9 @@ namespace ProtoCSStruct
                             }
                             
                             protoMessageFiled.StringLength = int.Parse(opValue);
-                            if(protoMessageFiled.StringLength < 8 || protoMessageFiled.StringLength > 32768)
+                            if(protoMessageFiled.StringLength < 8 || protoMessageFiled.StringLength > Define.MaxStringLength)
                             {
-                                ExceptionUtils.Throw("protocsstruct option stringlength need in range 8 ~ {0} at line {1}" , 32768 , lineInfo.LineNum);
+                                ExceptionUtils.Throw("protocsstruct option stringlength need in range 8 ~ {0} at line {1}" , Define.MaxStringLength , lineInfo.LineNum);
                             }
 
                             if(!FieldTypeUtils.IsValidStringLength(protoMessageFiled.StringLength))
