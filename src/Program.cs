@@ -600,9 +600,9 @@ namespace ProtoCSStruct
         public static bool ClassNeedAttribute = false;
         public void Parse(string[] args)
         {
-            foreach (var arg0 in args)
+            foreach (var arg in args)
             {
-                ParseOneArg(arg0);
+                ParseOneArg(arg);
             }
             if (TestOnly)
             {
